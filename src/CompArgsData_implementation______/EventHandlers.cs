@@ -33,7 +33,7 @@ public class EventHandlers
     // Clears the static form and registry so that a later dialog starts empty; the done flag keeps
     // OnClosing from halting the program.
     ArgBox.Form = null;
-    ArgBox.All = null;
+    ArgBox.All = new List<Tuple<string, ArgBox>>();
     Command.Form.done = true;
     Command.Form.Close();
   }
@@ -76,14 +76,15 @@ public class EventHandlers
         }
         // The first token, the quoted file name, is skipped. If parsing fails with
         // _CompArgException, the boxes keep their previous values.
-        Command.Form.Parameters = CompArgsData.CompArgsData.ParseArgs(ExprParser_implementation______.ExprParser_implementation______.SmartSplit(Command.Form.ResBox.Text, " ", -1).Skip(1));
-        ArgBox.GetBox("!conf").SetValue(Command.Form.Parameters.help_conf);
-        ArgBox.GetBox("!lib_m").SetValue(Command.Form.Parameters.lib_mode);
-        ArgBox.GetBox("!supr").SetValue(Command.Form.Parameters.SupprIO);
-        ArgBox.GetBox("!debug").SetValue(Command.Form.Parameters.debug);
-        ArgBox.GetBox("!max_block_size").SetValue(Command.Form.Parameters.max_block_size);
-        ArgBox.GetBox("!max_compile_time").SetValue(Command.Form.Parameters.max_compile_time);
-        ArgBox.GetBox("!jciauw").SetValue(Command.Form.Parameters.jci_aggressive_unwrap);
+        // A changed box rebuilds Parameters from boxes not yet set, so the values come from a copy.
+        MiscData.ExecParams parsed = Command.Form.Parameters = CompArgsData.CompArgsData.ParseArgs(ExprParser_implementation______.ExprParser_implementation______.SmartSplit(Command.Form.ResBox.Text, " ", -1).Skip(1));
+        ArgBox.GetBox("!conf").SetValue(parsed.help_conf);
+        ArgBox.GetBox("!lib_m").SetValue(parsed.lib_mode);
+        ArgBox.GetBox("!supr").SetValue(parsed.SupprIO);
+        ArgBox.GetBox("!debug").SetValue(parsed.debug);
+        ArgBox.GetBox("!max_block_size").SetValue(parsed.max_block_size);
+        ArgBox.GetBox("!max_compile_time").SetValue(parsed.max_compile_time);
+        ArgBox.GetBox("!jciauw").SetValue(parsed.jci_aggressive_unwrap);
         // SelectionStart is 0 after the text has been rewritten, so the caret is moved to the end
         // of that same fragment, or to the end of the line.
         if (Command.Form.ResBox.SelectionStart == 0)
