@@ -29,36 +29,32 @@ public class CompArgsData
     foreach (string quoted in args)
     {
       string arg = quoted.Length >= 2 && quoted.StartsWith("\"") && quoted.EndsWith("\"") ? quoted.Substring(1, quoted.Length - 2) : quoted;
-      switch (arg.Substring(0, arg.IndexOf('=') + 1))
+      // An option with a value is matched by its name up to and including '='.
+      switch (arg.Contains("=") ? arg.Substring(0, arg.IndexOf('=') + 1) : arg)
       {
+        case "!conf":
+          ep.help_conf = true;
+          break;
+        case "!lib_m":
+          ep.lib_mode = true;
+          break;
+        case "!supr":
+          ep.SupprIO = true;
+          break;
+        case "!debug":
+          ep.debug = true;
+          break;
         case "!max_block_size=":
           ep.max_block_size = ParseNumber(arg);
           break;
         case "!max_compile_time=":
           ep.max_compile_time = ParseNumber(arg);
           break;
-        default:
-          switch (arg)
-          {
-            case "!conf":
-              ep.help_conf = true;
-              break;
-            case "!lib_m":
-              ep.lib_mode = true;
-              break;
-            case "!supr":
-              ep.SupprIO = true;
-              break;
-            case "!debug":
-              ep.debug = true;
-              break;
-            case "!jciauw":
-              ep.jci_aggressive_unwrap = true;
-              break;
-            default:
-              throw new _CompArgException(string.Format("Unknown option: {0}", arg));
-          }
+        case "!jciauw":
+          ep.jci_aggressive_unwrap = true;
           break;
+        default:
+          throw new _CompArgException(string.Format("Unknown option: {0}", arg));
       }
     }
     return ep;
