@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -97,6 +98,12 @@ public class DialogTests
       Assert.Equal("\"f\" !max_block_size=0", line.Text);
       field.Text = "50000";
       Assert.Equal("\"f\"", line.Text);
+      field.SelectionStart = 5;
+      // WM_KEYDOWN and WM_CHAR for Backspace, as the keyboard sends them.
+      MethodInfo wndProc = typeof(RichTextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+      wndProc.Invoke(field, new object[] { Message.Create(field.Handle, 0x100, (IntPtr) 8, IntPtr.Zero) });
+      wndProc.Invoke(field, new object[] { Message.Create(field.Handle, 0x102, (IntPtr) 8, IntPtr.Zero) });
+      Assert.Equal("5000", field.Text);
     }, "f", "!conf");
   }
   

@@ -59,7 +59,10 @@ public class EventHandlers
       }
       // The width is measured from a run of 'W' one character longer than the text, plus a 1/30
       // margin, so that any text fits.
-      Command.Form.ResBox.Size = Command.Form.ResBox.CreateGraphics().MeasureString(PABCSystem.PABCSystem.ava('W', Command.Form.ResBox.Text.Length + 1), Command.Form.ResBox.Font).ToSize();
+      using (System.Drawing.Graphics graphics = Command.Form.ResBox.CreateGraphics())
+      {
+        Command.Form.ResBox.Size = graphics.MeasureString(PABCSystem.PABCSystem.ava('W', Command.Form.ResBox.Text.Length + 1), Command.Form.ResBox.Font).ToSize();
+      }
       Command.Form.ResBox.Width = Command.Form.ResBox.Width + (Command.Form.ResBox.Width / 30);
       try
       {

@@ -65,9 +65,9 @@ public class IntArgBox: ArgBox
     TextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler((object sender, System.Windows.Forms.KeyPressEventArgs e) => 
         {
           // With no selection, a key is rejected unless it is a digit and the resulting number
-          // stays within int range. For example, "214748364" followed by '8' is rejected. Other
-          // keys are rejected too, Backspace among them.
-          e.Handled = TextBox.SelectionLength == 0 & !(PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(e.KeyChar) && PABCSystem.PABCSystem.auz(BigInteger.Parse(TextBox.Text + char.ToString(e.KeyChar)), 2147483647));
+          // stays within int range. For example, "214748364" followed by '8' is rejected. Backspace
+          // is let through; other keys are rejected.
+          e.Handled = TextBox.SelectionLength == 0 & e.KeyChar != '\b' & !(PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(e.KeyChar) && PABCSystem.PABCSystem.auz(BigInteger.Parse(TextBox.Text + char.ToString(e.KeyChar)), 2147483647));
           return;
         }
     );
