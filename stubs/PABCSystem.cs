@@ -59,7 +59,7 @@ public class PABCSystem_implementation______
   
   public static bool IsDigit(char c)
   {
-    return char.IsDigit(c);
+    return c >= '0' && c <= '9';
   }
   
   public static string JoinIntoString(IEnumerable<char> chars)
