@@ -25,7 +25,7 @@ public class ArgsHelpForm: Form
   protected internal static string[] ArgumentNames;
   public void ResetState()
   {
-    Parameters.jk();
+    Parameters.SetDefaults();
     if (string.IsNullOrEmpty(fname))
     {
       fname = "";

@@ -19,13 +19,13 @@ public class _CompArgException: Exception
 public class CompArgsData
 {
   /// <summary>
-  /// Reads the options into an ExecParams that starts from its jk() values; an option may stand in
+  /// Reads the options into an ExecParams that starts from its default values; an option may stand in
   /// one pair of double quotes.
   /// </summary>
   public static ExecParams ParseArgs(IEnumerable<string> args)
   {
     ExecParams ep = new ExecParams();
-    ep.jk();
+    ep.SetDefaults();
     foreach (string quoted in args)
     {
       string arg = quoted.Length >= 2 && quoted.StartsWith("\"") && quoted.EndsWith("\"") ? quoted.Substring(1, quoted.Length - 2) : quoted;

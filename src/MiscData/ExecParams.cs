@@ -16,7 +16,7 @@ public struct ExecParams
   /// <summary>
   /// Puts every option to its starting value: flags off, the two limits at 50000 and 5000.
   /// </summary>
-  public void jk()
+  public void SetDefaults()
   {
     help_conf = false;
     lib_mode = false;
