@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Numerics;
-using System.Text;
 
 namespace PABCSystem 
 {
@@ -13,21 +11,6 @@ public class PABCSystem
   public static int Max(int a, int b)
   {
     return Math.Max(a, b);
-  }
-  
-  public static string ava(char c, int n)
-  {
-    return new string(c, n);
-  }
-  
-  public static bool auy(BigInteger a, BigInteger b)
-  {
-    return a > b;
-  }
-  
-  public static bool auz(BigInteger a, BigInteger b)
-  {
-    return a <= b;
   }
   
   public static void Halt()
@@ -42,16 +25,6 @@ namespace PABCSystem_implementation______
 {
 public class PABCSystem_implementation______
 {
-  public static void ave(ref StringBuilder sb, string s)
-  {
-    sb.Append(s);
-  }
-  
-  public static void ave<T>(List<T> list, T item)
-  {
-    list.Add(item);
-  }
-  
   public static int ToInteger(string s)
   {
     return int.Parse(s);

@@ -115,38 +115,38 @@ public class ArgsHelpForm: Form
     StringBuilder sb = new StringBuilder();
     // The file name is quoted so that a path with spaces stays one argument when the line is split
     // on spaces.
-    PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, "\"");
-    PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, fname);
-    PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, "\"");
+    sb.Append("\"");
+    sb.Append(fname);
+    sb.Append("\"");
     if (Parameters.help_conf)
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, " !conf");
+      sb.Append(" !conf");
     }
     if (Parameters.lib_mode)
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, " !lib_m");
+      sb.Append(" !lib_m");
     }
     if (Parameters.SupprIO)
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, " !supr");
+      sb.Append(" !supr");
     }
     if (Parameters.debug)
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, " !debug");
+      sb.Append(" !debug");
     }
     // Numeric options are written only when they differ from 50000 and 5000; those values are left
     // implicit in the line.
     if (!(Parameters.max_block_size == 50000))
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, string.Format(" !max_block_size={0}", (object) Parameters.max_block_size));
+      sb.Append(string.Format(" !max_block_size={0}", (object) Parameters.max_block_size));
     }
     if (!(Parameters.max_compile_time == 5000))
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, string.Format(" !max_compile_time={0}", (object) Parameters.max_compile_time));
+      sb.Append(string.Format(" !max_compile_time={0}", (object) Parameters.max_compile_time));
     }
     if (Parameters.jci_aggressive_unwrap)
     {
-      PABCSystem_implementation______.PABCSystem_implementation______.ave(ref sb, " !jciauw");
+      sb.Append(" !jciauw");
     }
     // Setting the text raises TextChanged on the command-line box, which parses it back into the
     // boxes.

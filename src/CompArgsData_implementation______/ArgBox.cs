@@ -110,7 +110,7 @@ public abstract class ArgBox
     tip.SetToolTip(ValueBox, descr);
     // Registration comes last, after the value box exists, because layout reads ValueBox from
     // every entry.
-    PABCSystem_implementation______.PABCSystem_implementation______.ave(All, Tuple.Create(name, this));
+    All.Add(Tuple.Create(name, this));
   }
   
   public ArgBox()

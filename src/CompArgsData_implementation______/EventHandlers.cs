@@ -61,7 +61,7 @@ public class EventHandlers
       // margin, so that any text fits.
       using (System.Drawing.Graphics graphics = Command.Form.ResBox.CreateGraphics())
       {
-        Command.Form.ResBox.Size = graphics.MeasureString(PABCSystem.PABCSystem.ava('W', Command.Form.ResBox.Text.Length + 1), Command.Form.ResBox.Font).ToSize();
+        Command.Form.ResBox.Size = graphics.MeasureString(new string('W', Command.Form.ResBox.Text.Length + 1), Command.Form.ResBox.Font).ToSize();
       }
       Command.Form.ResBox.Width = Command.Form.ResBox.Width + (Command.Form.ResBox.Width / 30);
       try

@@ -67,7 +67,7 @@ public class IntArgBox: ArgBox
           // With no selection, a key is rejected unless it is a digit and the resulting number
           // stays within int range. For example, "214748364" followed by '8' is rejected. Backspace
           // is let through; other keys are rejected.
-          e.Handled = TextBox.SelectionLength == 0 & e.KeyChar != '\b' & !(PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(e.KeyChar) && PABCSystem.PABCSystem.auz(BigInteger.Parse(TextBox.Text + char.ToString(e.KeyChar)), 2147483647));
+          e.Handled = TextBox.SelectionLength == 0 & e.KeyChar != '\b' & !(PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(e.KeyChar) && BigInteger.Parse(TextBox.Text + char.ToString(e.KeyChar)) <= int.MaxValue);
           return;
         }
     );
@@ -94,7 +94,7 @@ public class IntArgBox: ArgBox
               TextBox.Text = PABCSystem_implementation______.PABCSystem_implementation______.JoinIntoString(TextBox.Text.Where(new System.Func<char, bool>((char ch) => PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(ch))));
             }
             BigInteger num = TextBox.Text.Length == 0 ? (BigInteger) 0 : BigInteger.Parse(TextBox.Text);
-            if (PABCSystem.PABCSystem.auy(num, 2147483647))
+            if (num > int.MaxValue)
             {
               // Digits are dropped from the right until the number fits; for example 99999999999
               // becomes 999999999.
@@ -102,7 +102,7 @@ public class IntArgBox: ArgBox
               {
                 num /= (BigInteger) 10;
               }
-              while (!PABCSystem.PABCSystem.auz(num, 2147483647));
+              while (num > int.MaxValue);
               TextBox.Text = num.ToString();
             }
             UpdateValue();
