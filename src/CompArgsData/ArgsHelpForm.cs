@@ -52,11 +52,11 @@ public class ArgsHelpForm: Form
     // to it, so it must be set before them.
     CompArgsData_implementation______.ArgBox.Form = handlers.Command.Form;
     handlers.Command.Form.FormBorderStyle = FormBorderStyle.Fixed3D;
-    ((Form)handlers.Command.Form).Text = LocaleData.LocaleData.Translate("ArgsHelpFormTitle");
+    handlers.Command.Form.Text = LocaleData.LocaleData.Translate("ArgsHelpFormTitle");
     handlers.Command.Form.Load += new System.EventHandler(handlers.OnLoad);
     handlers.Command.Form.Closing += new CancelEventHandler(handlers.OnClosing);
     ResBox = new RichTextBox();
-    handlers.Command.Form.Controls.Add((Control) ResBox);
+    handlers.Command.Form.Controls.Add(ResBox);
     ResBox.AutoSize = true;
     ResBox.Multiline = false;
     ResBox.Font = new Font("Courier New", ResBox.Font.Size);
@@ -65,9 +65,9 @@ public class ArgsHelpForm: Form
     handlers.ResBoxChanging = false;
     ResBox.TextChanged += new System.EventHandler(handlers.OnResBoxTextChanged);
     RunButton = new Button();
-    handlers.Command.Form.Controls.Add((Control) RunButton);
-    ((ButtonBase) RunButton).Text = LocaleData.LocaleData.Translate("RunWithNewArgs");
-    ((ButtonBase) RunButton).AutoSize = true;
+    handlers.Command.Form.Controls.Add(RunButton);
+    RunButton.Text = LocaleData.LocaleData.Translate("RunWithNewArgs");
+    RunButton.AutoSize = true;
     RunButton.Click += new System.EventHandler(handlers.OnRunClick);
     // Creation order fixes both the on-screen order and the order UpdatePosAll lays the rows out
     // in.
@@ -80,7 +80,7 @@ public class ArgsHelpForm: Form
     new CompArgsData_implementation______.BoolArgBox("!jciauw", LocaleData.LocaleData.Translate("!jciauw descr"), ep.jci_aggressive_unwrap);
     // Only one dialog at a time can work, because ArgBox.Form and ArgBox.All are static and
     // shared.
-    Application.Run((Form) handlers.Command.Form);
+    Application.Run(handlers.Command.Form);
   }
 
 
@@ -138,11 +138,11 @@ public class ArgsHelpForm: Form
     // implicit in the line.
     if (!(Parameters.max_block_size == 50000))
     {
-      sb.Append(string.Format(" !max_block_size={0}", (object) Parameters.max_block_size));
+      sb.Append(string.Format(" !max_block_size={0}", Parameters.max_block_size));
     }
     if (!(Parameters.max_compile_time == 5000))
     {
-      sb.Append(string.Format(" !max_compile_time={0}", (object) Parameters.max_compile_time));
+      sb.Append(string.Format(" !max_compile_time={0}", Parameters.max_compile_time));
     }
     if (Parameters.jci_aggressive_unwrap)
     {

@@ -89,18 +89,18 @@ public class IntArgBox: ArgBox
           {
             // Pasted text can bypass KeyPress, so any character that is not a digit is stripped
             // here.
-            if (TextBox.Text.Any(new System.Func<char, bool>((char ch) => !PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(ch))))
+            if (TextBox.Text.Any(ch => !PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(ch)))
             {
-              TextBox.Text = PABCSystem_implementation______.PABCSystem_implementation______.JoinIntoString(TextBox.Text.Where(new System.Func<char, bool>((char ch) => PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(ch))));
+              TextBox.Text = PABCSystem_implementation______.PABCSystem_implementation______.JoinIntoString(TextBox.Text.Where(ch => PABCSystem_implementation______.PABCSystem_implementation______.IsDigit(ch)));
             }
-            BigInteger num = TextBox.Text.Length == 0 ? (BigInteger) 0 : BigInteger.Parse(TextBox.Text);
+            BigInteger num = TextBox.Text.Length == 0 ? 0 : BigInteger.Parse(TextBox.Text);
             if (num > int.MaxValue)
             {
               // Digits are dropped from the right until the number fits; for example 99999999999
               // becomes 999999999.
               do
               {
-                num /= (BigInteger) 10;
+                num /= 10;
               }
               while (num > int.MaxValue);
               TextBox.Text = num.ToString();
