@@ -28,11 +28,9 @@ public abstract class ArgBox
   }
   internal static ArgBox GetBox(string name)
   {
-    ArgBox result;
     NameMatcher matcher = new NameMatcher(name);
     // Find returns null when no entry matches, so reading Item2 throws for an unknown name.
-    result = All.Find(matcher.MatchesName).Item2;
-    return result;
+    return All.Find(matcher.MatchesName).Item2;
   }
   
   internal static List<Tuple<string, ArgBox>> AllBoxes
@@ -50,8 +48,7 @@ public abstract class ArgBox
   {
     // A plain unboxing cast: T must match the boxed type exactly, bool for check boxes and int for
     // numeric boxes.
-    T value = (T)(GetValueObj());
-    return value;
+    return (T)GetValueObj();
   }
 	
   internal virtual void UpdatePos(ref int y, ref int max_x)

@@ -17,8 +17,7 @@ public class BoolArgBox: ArgBox
   }
   internal override object GetValueObj()
   {
-    object value = CheckBox.Checked;
-    return value;
+    return CheckBox.Checked;
   }
 	
   internal override void SetValue(object o)

@@ -120,11 +120,10 @@ public class EventHandlers
   }
   public void OnLoad(object sender, System.EventArgs e)
   {
-    RichTextBox resBox = Command.Form.ResBox;
     // Removes the quoted "!conf" argument, so the edited line starts without it, in line with
     // help_conf being cleared.
     string[] vals = new string[] { " \"!conf\"" };
-    resBox.Text = PABCSystem_implementation______.PABCSystem_implementation______.Remove(Command.curr_command, vals);
+    Command.Form.ResBox.Text = PABCSystem_implementation______.PABCSystem_implementation______.Remove(Command.curr_command, vals);
     Command.Form.ResBox.SelectionStart = Command.Form.ResBox.Text.Length;
   }
 	

@@ -23,11 +23,9 @@ public class IntArgBox: ArgBox
   }
   internal override object GetValueObj()
   {
-    object result;
     try
     {
-      result = PABCSystem_implementation______.PABCSystem_implementation______.ToInteger(TextBox.Text);
-      return result;
+      return PABCSystem_implementation______.PABCSystem_implementation______.ToInteger(TextBox.Text);
     }
     catch (Exception)
     {

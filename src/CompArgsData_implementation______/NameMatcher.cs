@@ -32,9 +32,7 @@ public class NameMatcher
   }
   public bool MatchesName(Tuple<string, ArgBox> entry)
   {
-    bool result;
-    result = entry.Item1 == name;
-    return result;
+    return entry.Item1 == name;
   }
   
   protected internal NameMatcher()
