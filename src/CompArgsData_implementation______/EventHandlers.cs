@@ -10,8 +10,6 @@ using LocaleData;
 using PABCSystem;
 using ExprParser;
 
-using Monitor = System.Threading.Monitor;
-
 namespace CompArgsData_implementation______ 
 {
 
@@ -43,19 +41,13 @@ public class EventHandlers
     // runs once.
     for (int pass = 1; pass <= 2; pass++)
     {
-      RichTextBox lockTarget = Command.Form.ResBox;
-      Monitor.Enter(lockTarget);
-      try
+      lock (Command.Form.ResBox)
       {
         if (ResBoxChanging)
         {
           break;
         }
         ResBoxChanging = true;
-      }
-      finally
-      {
-        Monitor.Exit(lockTarget);
       }
       // The width is measured from a run of 'W' one character longer than the text, plus a 1/30
       // margin, so that any text fits.
