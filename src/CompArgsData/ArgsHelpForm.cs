@@ -136,11 +136,11 @@ public class ArgsHelpForm: Form
     }
     // Numeric options are written only when they differ from 50000 and 5000; those values are left
     // implicit in the line.
-    if (!(Parameters.max_block_size == 50000))
+    if (Parameters.max_block_size != 50000)
     {
       sb.Append(string.Format(" !max_block_size={0}", Parameters.max_block_size));
     }
-    if (!(Parameters.max_compile_time == 5000))
+    if (Parameters.max_compile_time != 5000)
     {
       sb.Append(string.Format(" !max_compile_time={0}", Parameters.max_compile_time));
     }
